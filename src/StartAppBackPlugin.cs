@@ -1,0 +1,27 @@
+using UnityEngine;
+
+public class StartAppBackPlugin : MonoBehaviour {
+
+    public StartAppBackPlugin()
+    {
+    }
+
+    // Use this for initialization
+    void Start () {
+		StartApp.StartAppWrapper.loadAd ();
+	}
+	
+	// Update is called once per frame
+	void Update () {
+		if (Input.GetKeyUp(KeyCode.Escape)) {
+			// Escape is the Android back key. The app quits only when onBackPressed returns false.
+			if (!StartApp.StartAppWrapper.onBackPressed (gameObject.name)) {
+				exit ();
+			}
+		}
+	}
+
+	void exit() {
+		Application.Quit ();
+	}
+}
