@@ -210,8 +210,6 @@ public class SceneGenerator : MonoBehaviour {
     {
         if(gameplay.s >= 300f)
         {
-            PlayerPrefs.SetInt("u1", 1);
-
             gameplay.s = gameplay.s - 300f;
             PlayerPrefs.SetFloat("highscore", gameplay.s);
             highscoretext.text = "" + PlayerPrefs.GetFloat("highscore");

@@ -45,8 +45,8 @@ public class Spawnerhurdle : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				// Draws the next lane; the integer overload yields 1 to 4.
-				count = Random.Range (1, 5);
+				// Draws the next lane; the integer overload yields 1 to 5.
+				count = Random.Range (1, 6);
 				this.timer = this.delayTimer;
 			}
 
@@ -66,7 +66,7 @@ public class Spawnerhurdle : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				count = Random.Range (1, 5);
+				count = Random.Range (1, 6);
 				this.timer = this.delayTimer;
 			}
 			
@@ -86,7 +86,7 @@ public class Spawnerhurdle : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				count = Random.Range (1, 5);
+				count = Random.Range (1, 6);
 				this.timer = this.delayTimer;
 			}
 			
@@ -106,7 +106,7 @@ public class Spawnerhurdle : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				count = Random.Range (1, 5);
+				count = Random.Range (1, 6);
 				this.timer = this.delayTimer;
 			}
 			
@@ -126,7 +126,7 @@ public class Spawnerhurdle : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				count = Random.Range (1, 5);
+				count = Random.Range (1, 6);
 				this.timer = this.delayTimer;
 			}
 			

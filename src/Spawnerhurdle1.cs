@@ -38,8 +38,8 @@ public class Spawnerhurdle1 : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				// The upper bound is excluded, so the next lane is 1 or 2.
-				count = Random.Range (1, 3);
+				// The upper bound is excluded, so the next lane is 1 to 3.
+				count = Random.Range (1, 4);
 				this.timer = this.delayTimer;
 			}
 			
@@ -59,7 +59,7 @@ public class Spawnerhurdle1 : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				count = Random.Range (1, 3);
+				count = Random.Range (1, 4);
 				this.timer = this.delayTimer;
 			}
 		}
@@ -78,7 +78,7 @@ public class Spawnerhurdle1 : MonoBehaviour {
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
-				count = Random.Range (1, 3);
+				count = Random.Range (1, 4);
 				this.timer = this.delayTimer;
 			}
 		}
