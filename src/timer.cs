@@ -16,9 +16,8 @@ public class timer : MonoBehaviour {
 	void Update () {
 		if (gameplay.cash)
 		{
-			// Clearing cash consumes it, so a later reader in the same frame sees false.
+			// uiManager reads cash too; gameplay.LateUpdate clears it once both have seen it.
 			tmer++;
-			gameplay.cash=false;
 		}
 	    time.text= string.Empty + tmer.ToString("F1");
     }

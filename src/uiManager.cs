@@ -38,7 +38,6 @@ public class uiManager : MonoBehaviour {
 			// ranks lets the table be written once per fail, and only if a point was scored.
 			ranks= true;
 			fscore++;
-			gameplay.cash=false;
 		}
 		if (gameplay.failbool && ranks)
 		{
