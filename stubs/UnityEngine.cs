@@ -164,11 +164,6 @@ namespace UnityEngine {
 		{
 			return new Vector3 (a.x + b.x, a.y + b.y, a.z + b.z);
 		}
-
-		public override string ToString ()
-		{
-			return string.Format ("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-		}
 	}
 
 	/// <summary>Holds Euler angles only: nothing here composes rotations.</summary>
