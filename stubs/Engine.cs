@@ -92,7 +92,7 @@ namespace UnityEngine {
 		{
 			Time.deltaTime = step * Time.timeScale;
 			Time.time += Time.deltaTime;
-			var scripts = objects.ToList ().SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
+			var scripts = objects.SelectMany (o => o.components.OfType<MonoBehaviour> ()).ToList ();
 			foreach (var script in scripts) {
 				if (script.gameObject.activeInHierarchy && !script.awoken) {
 					script.awoken = true;
