@@ -19,6 +19,6 @@ public class timer : MonoBehaviour {
 			// uiManager reads cash too; gameplay.LateUpdate clears it once both have seen it.
 			tmer++;
 		}
-	    time.text= string.Empty + tmer.ToString("F1");
+	    time.text= string.Empty + tmer.ToString();
     }
 }

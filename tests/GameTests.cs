@@ -291,7 +291,7 @@ public class RunTests : Play {
 		var star = First ("Finish");
 		var shadow = First ("shadowsprite");
 		Do ("hit jetcontrol1 Finish", "hit jetcontrol1 shadowsprite", "wait 0.1");
-		Assert.Equal (("1", "1.0"), (Label ("scoretext"), Label ("timer")));
+		Assert.Equal (("1", "1"), (Label ("scoretext"), Label ("timer")));
 		Assert.Equal (110, PlayerPrefs.GetFloat ("highscore"));
 		Assert.Equal ("110", Label ("highscoretext"));
 		Assert.False (star.GetComponent<SpriteRenderer> ().enabled);
