@@ -55,7 +55,7 @@ public class SceneGenerator : MonoBehaviour {
         if (gameplay.environmentCheck == true)
         {
             transform.position = new Vector3(0.0f, 0.0f, 50.0f);
-            GameObject soundfile = Instantiate(environment1, transform.position, Quaternion.identity) as GameObject;
+            GameObject soundfile = Instantiate(environment1, transform.position, Quaternion.identity);
             sound = soundfile;
             // Each scenery piece lives 150 seconds; sound always points at the newest one, and
             // later code reaches its movescene through it.
@@ -82,7 +82,7 @@ public class SceneGenerator : MonoBehaviour {
             if (gameplay.count == 1)
             {
                 transform.position = new Vector3(0.0f, 0.0f, 10.0f);
-                GameObject soundfile = Instantiate(environment2, transform.position, Quaternion.identity) as GameObject;
+                GameObject soundfile = Instantiate(environment2, transform.position, Quaternion.identity);
                 sound = soundfile;
                 Destroy(soundfile, 150.0f);
 
@@ -90,7 +90,7 @@ public class SceneGenerator : MonoBehaviour {
             if (gameplay.count == 2)
             {
                 transform.position = new Vector3(0.0f, 0.0f, 8.2f);
-                GameObject soundfile = Instantiate(environment3, transform.position, Quaternion.identity) as GameObject;
+                GameObject soundfile = Instantiate(environment3, transform.position, Quaternion.identity);
                 sound = soundfile;
                 Destroy(soundfile, 150.0f);
 
@@ -98,7 +98,7 @@ public class SceneGenerator : MonoBehaviour {
             if (gameplay.count == 3)
             {
                 transform.position = new Vector3(0.0f, 0.0f, 8.0f);
-                GameObject soundfile = Instantiate(environment1, transform.position, Quaternion.identity) as GameObject;
+                GameObject soundfile = Instantiate(environment1, transform.position, Quaternion.identity);
                 sound = soundfile;
                 Destroy(soundfile, 150.0f);
                 gameplay.count = 0;

@@ -36,7 +36,7 @@ public class Spawner : MonoBehaviour {
                 // The upper bound 13 is exclusive, so couples needs at least 13 entries (indices 0
                 // to 12).
                 coupleNo = Random.Range(0, 13);
-                GameObject starfile = Instantiate(couples[coupleNo], transform.position, transform.rotation) as GameObject;
+                GameObject starfile = Instantiate(couples[coupleNo], transform.position, transform.rotation);
                 // Parenting to the "Scene" object makes the group move with the scenery; if no
                 // object has that tag, target is null.
                 starfile.transform.parent = target.transform;

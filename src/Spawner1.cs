@@ -51,7 +51,7 @@ public class Spawner1 : MonoBehaviour {
 
             // couples needs at least 15 entries (indices 0 to 14).
             coupleNo = Random.Range(0, 15);
-            GameObject starfile = Instantiate(couples[coupleNo], transform.position, transform.rotation) as GameObject;
+            GameObject starfile = Instantiate(couples[coupleNo], transform.position, transform.rotation);
             starfile.transform.parent = target.transform;
             Destroy(starfile, 60.0f);
             delayTimer = 2.0f;

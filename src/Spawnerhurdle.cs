@@ -39,7 +39,7 @@ public class Spawnerhurdle : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				// Parenting to the object tagged "Scene" makes the obstacle scroll with it. Start
 				// needs that tag present, or target is null here.
 				drop.transform.parent=target.transform;
@@ -62,7 +62,7 @@ public class Spawnerhurdle : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
@@ -82,7 +82,7 @@ public class Spawnerhurdle : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
@@ -102,7 +102,7 @@ public class Spawnerhurdle : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
@@ -122,7 +122,7 @@ public class Spawnerhurdle : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;

@@ -32,7 +32,7 @@ public class Spawnerhurdle1 : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				// Spawned obstacles follow the "Scene" object and are removed after 60 seconds
 				// even if still on screen.
 				drop.transform.parent=target.transform;
@@ -55,7 +55,7 @@ public class Spawnerhurdle1 : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;
@@ -74,7 +74,7 @@ public class Spawnerhurdle1 : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;

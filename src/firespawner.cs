@@ -16,7 +16,7 @@ public class firespawner : MonoBehaviour {
 	public void firefunction()
 	{
 		transform.position = new Vector3 (transform.position.x, transform.position.y, transform.position.z);
-		var drop = (GameObject)Instantiate (fire, transform.position, transform.rotation);
+		var drop = Instantiate (fire, transform.position, transform.rotation);
 		Destroy(drop,4f);
 	}
 }

@@ -31,7 +31,7 @@ public class shadowSpawner : MonoBehaviour {
 
 
 
-				var drop = (GameObject)Instantiate (couples [coupleNo], transform.position, transform.rotation);
+				var drop = Instantiate (couples [coupleNo], transform.position, transform.rotation);
 				drop.transform.parent=target.transform;
 				Destroy (drop, 60f);
 				this.delayTimer = 2.0f;

@@ -12,9 +12,9 @@ namespace UnityEngine {
 		public string name;
 
 		/// <summary>A copy of a GameObject, named "name(Clone)", in the loaded scene.</summary>
-		public static Object Instantiate (Object original, Vector3 position, Quaternion rotation)
+		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return Engine.Copy ((GameObject)original, position, rotation);
+			return (T)(Object)Engine.Copy (original as GameObject, position, rotation);
 		}
 
 		public static void Destroy (Object obj, float t)
