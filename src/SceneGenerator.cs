@@ -55,11 +55,10 @@ public class SceneGenerator : MonoBehaviour {
         if (gameplay.environmentCheck == true)
         {
             transform.position = new Vector3(0.0f, 0.0f, 50.0f);
-            GameObject soundfile = Instantiate(environment1, transform.position, Quaternion.identity);
-            sound = soundfile;
+            sound = Instantiate(environment1, transform.position, Quaternion.identity);
             // Each scenery piece lives 150 seconds; sound always points at the newest one, and
             // later code reaches its movescene through it.
-            Destroy(soundfile, 150.0f);
+            Destroy(sound, 150.0f);
             gameplay.environmentCheck = false;
         }
     }
@@ -82,25 +81,22 @@ public class SceneGenerator : MonoBehaviour {
             if (gameplay.count == 1)
             {
                 transform.position = new Vector3(0.0f, 0.0f, 10.0f);
-                GameObject soundfile = Instantiate(environment2, transform.position, Quaternion.identity);
-                sound = soundfile;
-                Destroy(soundfile, 150.0f);
+                sound = Instantiate(environment2, transform.position, Quaternion.identity);
+                Destroy(sound, 150.0f);
 
             }
             if (gameplay.count == 2)
             {
                 transform.position = new Vector3(0.0f, 0.0f, 8.2f);
-                GameObject soundfile = Instantiate(environment3, transform.position, Quaternion.identity);
-                sound = soundfile;
-                Destroy(soundfile, 150.0f);
+                sound = Instantiate(environment3, transform.position, Quaternion.identity);
+                Destroy(sound, 150.0f);
 
             }
             if (gameplay.count == 3)
             {
                 transform.position = new Vector3(0.0f, 0.0f, 8.0f);
-                GameObject soundfile = Instantiate(environment1, transform.position, Quaternion.identity);
-                sound = soundfile;
-                Destroy(soundfile, 150.0f);
+                sound = Instantiate(environment1, transform.position, Quaternion.identity);
+                Destroy(sound, 150.0f);
                 gameplay.count = 0;
             }
             gameplay.environmentCheck = false;

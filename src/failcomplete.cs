@@ -5,7 +5,6 @@ public class failcomplete : MonoBehaviour {
 	bool once;
 	void Start(){
 		Time.timeScale = 1;
-		int k = PlayerPrefs.GetInt ("Highscore");
 		// Limits the ad check in Update to the first frame.
 		once = true;
 		if (gameplay.fail == true) {
