@@ -14,7 +14,7 @@ namespace UnityEngine {
 		/// <summary>A copy of a GameObject, named "name(Clone)", in the loaded scene.</summary>
 		public static T Instantiate<T> (T original, Vector3 position, Quaternion rotation) where T : Object
 		{
-			return (T)(Object)Engine.Copy (original as GameObject, position, rotation);
+			return (T)(Object)Engine.Copy ((GameObject)(Object)original, position, rotation);
 		}
 
 		public static void Destroy (Object obj, float t)
